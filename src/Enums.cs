@@ -1,0 +1,91 @@
+namespace PELDEBEX.ServerCluster.Common
+{
+	/// <summary>
+	/// Indicating how to update a databse index record. 
+	/// </summary>
+	public enum DBIndexUpdateMethod
+	{
+		/// <summary>
+		/// Ready probably means there is no change left to write.
+		/// </summary>
+		Add,
+		Delete,
+		Update,
+		Ready,
+	}
+
+	public enum ItemType
+	{
+		EntitySummary,
+		Calendar,
+		Document,
+		Email,
+		Fax,
+		Folder,
+		Note,
+		Opportunity,
+		Sales,
+		Recording,
+		Phone,
+		Scan,
+		Task,
+		EventLog,
+	}
+
+	/// <summary>
+	/// The entity type. 
+	/// Note : those names consist also the shortcut name in database.
+	/// </summary>
+	public enum EntityType
+	{
+		/// <summary>
+		/// Member names are used as text in the database, so renaming one breaks data already
+		/// stored.
+		/// </summary>
+		Category,
+		Company,
+		Contact,
+		Project,
+		User,
+		Group,
+	}
+
+	/// <summary>
+	/// The type of the relation between entity and property. 
+	/// Note : those names consist also the shortcut name in database.
+	/// </summary>
+	public enum PropertyType
+	{
+		/// <summary>
+		/// Names are stored as text; renaming a member breaks data already stored.
+		/// </summary>
+		PhoneNumber,
+		PostAddress,
+		EmailAddress,
+		BusinessCard,
+		Photo,
+	}
+
+	public enum EntityRelationType
+	{
+		Admin,
+		Business,
+		Member,
+		Link,
+	}
+
+	/// <summary>
+	/// The Relation Message Type(Add/Remove)
+	/// </summary>
+	public enum EntityRelationMessageType
+	{
+		Add,
+		Remove,
+	}
+
+	public enum ItemDirection
+	{
+		Incoming,
+		Outgoing,
+	}
+}
