@@ -1,5 +1,4 @@
 using System;
-using PELDEBEX.ServerCluster.Object;
 
 namespace PELDEBEX.ServerCluster.Common
 {

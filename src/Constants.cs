@@ -14,6 +14,11 @@ namespace PELDEBEX.ServerCluster.Common
         public const string ServerConfigFile = "Server.cfg";
 
         /// <summary>
+        /// The smallest date a SQL Server datetime column holds, 1753-01-01.
+        /// </summary>
+        public static readonly System.DateTime SqlMinimumDateTime = System.Data.SqlTypes.SqlDateTime.MinValue.Value;
+
+        /// <summary>
         /// Seventeen slots indexed by position; all entries are empty strings here.
         /// </summary>
         public static string[] ErrorString = new string[]

@@ -88,4 +88,31 @@ namespace PELDEBEX.ServerCluster.Common
 		Incoming,
 		Outgoing,
 	}
+
+	public enum ConversionFlag
+	{
+		New,
+	}
+
+	/// <summary>
+	/// The direction of a file transfer.
+	/// </summary>
+	public enum BinaryFileTransferType
+	{
+		DownloadFromServerToClient,
+		UploadFromClientToServer,
+	}
+
+	/// <summary>
+	/// The kind of a Word template: desktop or AppManager.
+	/// </summary>
+	public enum MSWordTemplateType
+	{
+		Desktop,
+		AppManager,
+	}
+
+	public enum MessageSource
+	{
+	}
 }

@@ -44,5 +44,10 @@ namespace PELDEBEX.ServerCluster.Common
         /// If the field value is a timestamp.
         /// </summary>
         public bool IsTimestamp { get; set; }
+
+        /// <summary>
+        /// The type the stored value maps to, where it is not the member's own type.
+        /// </summary>
+        public Type Type { get; set; }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using PELDEBEX.ServerCluster.Object;
 using PELDEBEX.Utils.Common;
 
 namespace PELDEBEX.ServerCluster.Common

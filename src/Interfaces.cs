@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace PELDEBEX.ServerCluster.Common
 {
@@ -58,6 +59,68 @@ namespace PELDEBEX.ServerCluster.Common
 		/// Read-only in the interface; the implementing class adds a setter.
 		/// </summary>
 		String DisplayTitle { get; }
+	}
+
+	/// <summary>
+	/// A sync header of either side; TId is the type of its id.
+	/// </summary>
+	public interface ISyncHeader<TId>
+	{
+		TId Id { get; set; }
+		bool IsDeleted { get; }
+		bool IsValid { get; }
+	}
+
+	public interface ISyncHeader
+	{
+		IList<string> GetUniqueKeys();
+	}
+
+	public interface IClipadSyncHeader<TId> : ISyncHeader<TId>
+	{
+		DateTime LastModified { get; set; }
+		DateTime LastSync { get; set; }
+		string ClipadId { get; set; }
+		IList<TKey> GetUniqueKeys<TKey>();
+	}
+
+	public interface IGoogleSyncHeader<TId> : ISyncHeader<TId>
+	{
+		DateTime LastModified { get; set; }
+		DateTime LastSync { get; set; }
+		string GoogleId { get; set; }
+		IList<TKey> GetUniqueKeys<TKey>();
+	}
+
+	public interface IClipadSyncEntity
+	{
+		String DisplayTitle { get; }
+	}
+
+	public interface IGoogleSyncEntity
+	{
+		String DisplayTitle { get; }
+	}
+
+	/// <summary>
+	/// Decides between the source and the destination header of one item.
+	/// </summary>
+	public interface ISyncHeaderPair<THeaderSrc, THeaderDest>
+	{
+		bool IsSrcUpdated();
+		bool IsDestUpdated();
+		int CompareSrcToDest();
+	}
+
+	/// <summary>
+	/// Which kinds of change are skipped for one entity during sync.
+	/// </summary>
+	public interface ISyncExclusion<TId>
+	{
+		TId EntityId { get; set; }
+		bool ExcludeAdd { get; set; }
+		bool ExcludeUpdate { get; set; }
+		bool ExcludeDelete { get; set; }
 	}
 
 	public interface IGenericItem

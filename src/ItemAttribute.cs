@@ -11,6 +11,7 @@ namespace PELDEBEX.ServerCluster.Common
     {
         private string m_tableName;
         private bool m_isReadOnly = false;
+        private string[] m_fields;
 
         /// <summary>
         /// Default constructor. Used when the specified type is read only.
@@ -33,11 +34,35 @@ namespace PELDEBEX.ServerCluster.Common
         }
 
         /// <summary>
+        /// Constructor that also sets IsReadOnly.
+        /// </summary>
+        public ItemAttribute(string tableName, bool isReadOnly) : this(tableName)
+        {
+            m_isReadOnly = isReadOnly;
+        }
+
+        /// <summary>
+        /// Constructor that also sets IsReadOnly and keeps the given field names.
+        /// </summary>
+        public ItemAttribute(string tableName, bool isReadOnly, string[] fields) : this(tableName, isReadOnly)
+        {
+            m_fields = fields;
+        }
+
+        /// <summary>
         /// The name of the Table associated with the item.
         /// </summary>
         public string TableName
         {
             get { return m_tableName; }
+        }
+
+        /// <summary>
+        /// The field names given with the table; null when none were given.
+        /// </summary>
+        public string[] Fields
+        {
+            get { return m_fields; }
         }
 
         /// <summary>

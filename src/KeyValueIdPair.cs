@@ -1,6 +1,5 @@
 using System;
 using PELDEBEX.Utils.Common;
-using PELDEBEX.ServerCluster.Object;
 
 namespace PELDEBEX.ServerCluster.Common
 {

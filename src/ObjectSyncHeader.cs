@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using PELDEBEX.ServerCluster.Object;
 using PELDEBEX.Utils.Common;
 
 namespace PELDEBEX.ServerCluster.Common

@@ -1,5 +1,6 @@
 using System;
 using PELDEBEX.Library.CommonLibrary;
+using PELDEBEX.Utils.Common;
 
 namespace PELDEBEX.ServerCluster.Common
 {

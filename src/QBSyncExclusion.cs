@@ -1,4 +1,5 @@
 using PELDEBEX.Library.CommonLibrary;
+using PELDEBEX.Utils.Common;
 
 namespace PELDEBEX.ServerCluster.Common
 {

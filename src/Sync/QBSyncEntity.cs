@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Diagnostics;
-using PELDEBEX.ServerCluster.Common.Menu;
 
 namespace PELDEBEX.ServerCluster.Common.Sync
 {

@@ -1,5 +1,4 @@
 using System;
-using PELDEBEX.ServerCluster.Common.Menu;
 
 namespace PELDEBEX.ServerCluster.Common.Sync
 {

@@ -1,0 +1,7 @@
+namespace PELDEBEX.Utils.Common
+{
+	public enum GuidBinaryCode
+	{
+		EntityRelation,
+	}
+}
