@@ -143,12 +143,17 @@ namespace PELDEBEX.ServerCluster.Common
 
 		private bool DeleteItem(TObjectBase item, IList<TObjectBase> list)
 		{
-			TObjectBase found = FindItem(item.Id, list);
-			// Null comes back when nothing matches.
-			if (found == default(TObjectBase))
-				return false;
-			list.Remove(found);
-			return true;
+			for (int i = 0; i < list.Count; i++)
+			{
+				// Matched by Id, as in SetItem: List.Remove would match through Equals, which
+				// ItemNew and ItemRelation base on other members, and could remove another item.
+				if (list[i].Id == item.Id)
+				{
+					list.RemoveAt(i);
+					return true;
+				}
+			}
+			return false;
 		}
 
 		private TObjectBase FindItem(Guid id, IList<TObjectBase> list)
