@@ -9,7 +9,7 @@ namespace PELDEBEX.ServerCluster.Common
     /// </summary>
     [Serializable]
     [ItemAttribute("ItemLink")]
-    public class ItemLink : ObjectBase<ItemRelation>, IEquatable<ItemLink>
+    public class ItemLink : ObjectBase<ItemLink>, IEquatable<ItemLink>
     {
         #region Fields
 
