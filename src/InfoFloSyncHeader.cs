@@ -48,10 +48,10 @@ namespace PELDEBEX.ServerCluster.Common
             // The list is empty when there is no entry ID and the override adds nothing.
             List<string> uniqueKeys = new List<string>();
 
-            // The key is "store|entry", with both parts trimmed. A missing store ID still gives a
-            // key of the form "|entry".
+            // The key is "store,entry", with both parts trimmed, as OutlookSyncHeader builds it. A
+            // missing store ID still gives a key of the form ",entry".
             if (!string.IsNullOrEmpty(OutlookEntryId))
-                uniqueKeys.Add($"{(string.IsNullOrEmpty(OutlookStoreId) ? "" : OutlookStoreId.Trim())}|{OutlookEntryId.Trim()}");
+                uniqueKeys.Add($"{(string.IsNullOrEmpty(OutlookStoreId) ? "" : OutlookStoreId.Trim())},{OutlookEntryId.Trim()}");
 
 
             // Keys added by a subclass follow the entry key, so the entry key stays first whenever
