@@ -35,11 +35,12 @@ namespace PELDEBEX.ServerCluster.Common
 
             if (ignoreOrder)
             {
-                // Each item of obj1 only has to be present somewhere in obj2, found through its
-                // Equals, so the counts checked above do the rest.
+                // Each item of obj1 takes one equal item, found through its Equals, out of a copy
+                // of obj2, so [a, a, b] and [a, b, b] are not equal.
+                List<T> remaining = new List<T>(obj2);
                 foreach (T item in obj1)
                 {
-                    if (!obj2.Contains(item))
+                    if (!remaining.Remove(item))
                         return false;
                 }
             }
