@@ -68,47 +68,41 @@ namespace PELDEBEX.ServerCluster.Common.Tests
             Assert.False(copy.AddList.Single().IsRead);
         }
 
+        private static Account[] AddAccounts(AccountBag bag, int count)
+        {
+            var accounts = new Account[count];
+            for (int i = 0; i < count; i++)
+                bag.Add(accounts[i] = new Account());
+            return accounts;
+        }
+
         [Fact]
         public void FirstAddedItemBecomesTheDefault()
         {
-            var bag = new AccountBag();
-            var first = new Account();
-            var second = new Account();
-            bag.Add(first);
-            bag.Add(second);
-            Assert.True(first.IsDefault);
-            Assert.False(second.IsDefault);
+            Account[] accounts = AddAccounts(new AccountBag(), 2);
+            Assert.True(accounts[0].IsDefault);
+            Assert.False(accounts[1].IsDefault);
         }
 
         [Fact]
         public void RemovingTheDefaultMakesTheFirstRemainingItemDefault()
         {
             var bag = new AccountBag();
-            var first = new Account();
-            var second = new Account();
-            var third = new Account();
-            bag.Add(first);
-            bag.Add(second);
-            bag.Add(third);
-            bag.Remove(first);
-            Assert.True(second.IsDefault);
-            Assert.False(third.IsDefault);
+            Account[] accounts = AddAccounts(bag, 3);
+            bag.Remove(accounts[0]);
+            Assert.True(accounts[1].IsDefault);
+            Assert.False(accounts[2].IsDefault);
         }
 
         [Fact]
         public void SetAsDefaultRecordsEachChangedFlagAsAnUpdate()
         {
             var bag = new AccountBag();
-            var first = new Account();
-            var second = new Account();
-            var third = new Account();
-            bag.Add(first);
-            bag.Add(second);
-            bag.Add(third);
+            Account[] accounts = AddAccounts(bag, 3);
             bag.ClearUpdateInfo();
-            bag.SetAsDefault(third);
-            Assert.Equal(new[] { third }, bag.Where(a => a.IsDefault));
-            Assert.Equal(new[] { first, third }, bag.UpdateList);
+            bag.SetAsDefault(accounts[2]);
+            Assert.Equal(new[] { accounts[2] }, bag.Where(a => a.IsDefault));
+            Assert.Equal(new[] { accounts[0], accounts[2] }, bag.UpdateList);
         }
     }
 }
