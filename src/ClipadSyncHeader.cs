@@ -120,12 +120,15 @@ namespace PELDEBEX.ServerCluster.Common
             //not in source: deleted if linked in destination
             if (HeaderSrc == null) return (!String.IsNullOrEmpty(HeaderDest.ClipadId));
 
+            //not deleted in source
+            if (!HeaderSrc.IsDeleted) return (false);
+
             //deleted if deleteted in destination but not modified in source
             if ((HeaderDest != null) && IsDestUpdated()) return (false); //will be taken care in IsDestDeleted
 
-            // Reached when the source exists and either the destination is missing or unchanged
+            // Reached when the source is deleted and either the destination is missing or unchanged
             // since its last sync.
-            return (true); //source is not modified and not in destination
+            return (true); //deleted in source and not modified in destination
         }
 
         /// <summary>

@@ -18,6 +18,10 @@ namespace PELDEBEX.ServerCluster.Common
                 // Assumes HeaderDest is not null when HeaderSrc is; both null throws.
                 return !string.IsNullOrEmpty(this.HeaderDest.GoogleId);
             }
+            if (!this.HeaderSrc.IsDeleted)
+            {
+                return false;
+            }
             // A destination changed since its last sync wins over the deletion.
             if (this.HeaderDest != null && this.IsDestUpdated())
             {

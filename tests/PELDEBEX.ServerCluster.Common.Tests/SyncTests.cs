@@ -95,6 +95,20 @@ namespace PELDEBEX.ServerCluster.Common.Tests
         }
 
         [Fact]
+        public void GoogleAndClipadPresentSourceIsDeletedOnlyWhenFlagged()
+        {
+            var google = new GoogleSyncHeaderPair<GoogleSyncHeader, InfoFloGoogleSyncHeader> { HeaderSrc = new GoogleSyncHeader(), HeaderDest = new InfoFloGoogleSyncHeader() };
+            Assert.False(google.IsSrcDeleted());
+            google.HeaderSrc.IsDeleted = true;
+            Assert.True(google.IsSrcDeleted());
+
+            var clipad = new ClipadSyncHeaderPair<ClipadSyncHeader, InfoFloClipadSyncHeader> { HeaderSrc = new ClipadSyncHeader() };
+            Assert.False(clipad.IsSrcDeleted());
+            clipad.HeaderSrc.IsDeleted = true;
+            Assert.True(clipad.IsSrcDeleted());
+        }
+
+        [Fact]
         public void LastModifiedEqualToLastSyncIsNotAnUpdate()
         {
             DateTime time = new DateTime(2022, 6, 1, 12, 0, 0);
