@@ -69,7 +69,7 @@ namespace PELDEBEX.ServerCluster.Common
             set
             {
                 //to remove millisecond as outlook precision is till seconds
-                m_LastModified = (value - TimeSpan.FromMilliseconds(value.Millisecond));
+                m_LastModified = (value - TimeSpan.FromTicks(value.Ticks % TimeSpan.TicksPerSecond));
             }
         }
 
@@ -255,7 +255,7 @@ namespace PELDEBEX.ServerCluster.Common
             set
             {
                 //to remove millisecond as outlook precision is till seconds
-                m_lastSyncExternal = (value - TimeSpan.FromMilliseconds(value.Millisecond));
+                m_lastSyncExternal = (value - TimeSpan.FromTicks(value.Ticks % TimeSpan.TicksPerSecond));
             }
         }
 

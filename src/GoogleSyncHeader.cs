@@ -65,7 +65,7 @@ namespace PELDEBEX.ServerCluster.Common
             {
                 // Drops milliseconds so this value compares equal to timestamps kept at
                 // whole-second precision; for example 10:00:05.750 becomes 10:00:05.000.
-                this.m_lastModified = value - TimeSpan.FromMilliseconds(value.Millisecond);
+                this.m_lastModified = value - TimeSpan.FromTicks(value.Ticks % TimeSpan.TicksPerSecond);
             }
         }
 

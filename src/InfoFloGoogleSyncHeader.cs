@@ -34,7 +34,7 @@ namespace PELDEBEX.ServerCluster.Common
             get { return this.m_lastSyncExternal; }
             // Strips milliseconds, e.g. 12:30:01.420 becomes 12:30:01.000, so comparisons against
             // second-precision times line up.
-            set { this.m_lastSyncExternal = value - TimeSpan.FromMilliseconds(value.Millisecond); }
+            set { this.m_lastSyncExternal = value - TimeSpan.FromTicks(value.Ticks % TimeSpan.TicksPerSecond); }
         }
 
         public IList<TKey> GetUniqueKeys<TKey>()

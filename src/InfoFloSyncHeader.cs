@@ -35,9 +35,9 @@ namespace PELDEBEX.ServerCluster.Common
         public DateTime LastSyncExternal
         {
             get => m_lastSyncExternal;
-            // Removes only the whole milliseconds. For example, 10:15:30.742 becomes 10:15:30.000;
-            // ticks finer than a millisecond are kept.
-            set => m_lastSyncExternal = value - TimeSpan.FromMilliseconds(value.Millisecond);
+            // Removes the whole fraction of a second. For example, 10:15:30.742 becomes 10:15:30.000;
+            // ticks finer than a millisecond go too.
+            set => m_lastSyncExternal = value - TimeSpan.FromTicks(value.Ticks % TimeSpan.TicksPerSecond);
         }
 
         /// <summary>

@@ -71,10 +71,10 @@ namespace PELDEBEX.ServerCluster.Common
 
 			set
 			{
-				// Only the millisecond part is dropped, so sub-millisecond ticks remain;
+				// The whole fraction of a second is dropped, ticks finer than a millisecond too;
 				// 10:15:30.750 is stored as 10:15:30.000, which keeps comparisons against LastSync
 				// from failing on a fraction of a second.
-				m_lastModified = value - TimeSpan.FromMilliseconds(value.Millisecond);
+				m_lastModified = value - TimeSpan.FromTicks(value.Ticks % TimeSpan.TicksPerSecond);
 			}
 		}
 

@@ -27,7 +27,7 @@ namespace PELDEBEX.ServerCluster.Common.Sync
         {
             get => m_lastSyncExternal;
             set => m_lastSyncExternal =
-                value - TimeSpan.FromMilliseconds(value.Millisecond);
+                value - TimeSpan.FromTicks(value.Ticks % TimeSpan.TicksPerSecond);
         }
 
         /// <summary>

@@ -55,7 +55,7 @@ namespace PELDEBEX.ServerCluster.Common.Sync
             }
             set
             {
-                lastModified = value - TimeSpan.FromMilliseconds(value.Millisecond);
+                lastModified = value - TimeSpan.FromTicks(value.Ticks % TimeSpan.TicksPerSecond);
             }
         }
 

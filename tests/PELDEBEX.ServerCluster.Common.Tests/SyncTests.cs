@@ -168,10 +168,10 @@ namespace PELDEBEX.ServerCluster.Common.Tests
         }
 
         [Fact]
-        public void SettersDropOnlyTheMilliseconds()
+        public void SettersDropTheFractionOfASecond()
         {
             DateTime value = new DateTime(2020, 1, 2, 3, 4, 5, 678, DateTimeKind.Utc).AddTicks(1234);
-            DateTime expected = new DateTime(2020, 1, 2, 3, 4, 5, DateTimeKind.Utc).AddTicks(1234);
+            DateTime expected = new DateTime(2020, 1, 2, 3, 4, 5, DateTimeKind.Utc);
             Assert.Equal(expected, new OutlookSyncHeader { LastModified = value }.LastModified);
             Assert.Equal(expected, new InfoFloSyncHeader { LastSyncExternal = value }.LastSyncExternal);
             Assert.Equal(expected, new GoogleSyncHeader { LastModified = value }.LastModified);
