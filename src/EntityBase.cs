@@ -61,18 +61,17 @@ namespace PELDEBEX.ServerCluster.Common
         /// Compares this <see cref="EntityBase"/> to another object.
         /// </summary>
         /// <param name="obj"></param>
-        /// <returns>0 if both objects are equal, otherwise -1.</returns>
+        /// <returns>0 if both objects are equal, otherwise the order of Id, then of the stored type name.</returns>
         public int CompareTo(object obj)
         {
-            // Only an exact EntityBase is comparable; derived types always get -1. The result is
-            // only 0 or -1, so it can show equality but not order.
-            if (obj.GetType() != typeof (EntityBase)) return -1;
+            // Any object is greater than null. Objects of another runtime type are ordered by that
+            // type's name, so only objects of the same runtime type can be equal.
+            if (obj == null) return 1;
+            if (obj.GetType() != GetType()) return string.CompareOrdinal(GetType().AssemblyQualifiedName, obj.GetType().AssemblyQualifiedName);
 
             var comparable = (EntityBase) obj;
-            if (Id == comparable.Id &&
-                m_entityType == comparable.m_entityType) return 0; // objects are equal
-
-            return -1;
+            int result = Id.CompareTo(comparable.Id);
+            return result != 0 ? result : string.CompareOrdinal(m_entityType, comparable.m_entityType);
         }
 
         #endregion

@@ -51,27 +51,30 @@ namespace PELDEBEX.ServerCluster.Common
         /// Unlike Equals, this method returns the result of the comparison to allow for sorting.
         /// </summary>
         /// <param name="obj">Something to compare against</param>
-        /// <returns>0 for same, -1 otherwise</returns>
+        /// <returns>0 for same, otherwise the order of Id, then of FieldName</returns>
         /// <remarks>DO NOT DECLARE AS OVERRIDE</remarks>
         public int CompareTo(Object obj)
         {
-            // CompareTo reports sameness, not order: 0 only when the type is exactly MSWordField
-            // and both Id and FieldName match, and -1 in every other case. It never returns 1, so
-            // it gives no ordering to sort by.
-            if (obj.GetType() != typeof(MSWordField))
+            // 0 only when the runtime type is the same and both Id and FieldName match. Null comes
+            // first, and another runtime type is ordered by its name.
+            if (obj == null)
+            {
+                return 1;
+            }
+            if (obj.GetType() != GetType())
             {   //wrong type so not the same
-                return -1;
+                return string.CompareOrdinal(GetType().AssemblyQualifiedName, obj.GetType().AssemblyQualifiedName);
             }
             MSWordField tempObj = (MSWordField)obj;
             // String comparison here is ordinal and case-sensitive, so "Name" and "name" count as
             // different fields.
-            if ((Id != tempObj.Id) || (m_fieldName != tempObj.m_fieldName))
+            int result = Id.CompareTo(tempObj.Id);
+            if (result != 0)
             {   //not the same
-                return -1;
+                return result;
             }
 
-            //they are the same
-            return 0;
+            return string.CompareOrdinal(m_fieldName, tempObj.m_fieldName);
         }
 
 

@@ -55,26 +55,29 @@ namespace PELDEBEX.ServerCluster.Common
         /// Unlike Equals, this method returns the result of the comparison to allow for sorting.
         /// </summary>
         /// <param name="obj">Something to compare against</param>
-        /// <returns>0 for same, -1 otherwise</returns>
+        /// <returns>0 for same, otherwise the order of TemplateId, MSWordFieldName, then FieldId</returns>
         /// <remarks>DO NOT DECLARE AS OVERRIDE</remarks>
         public int CompareTo(Object obj)
         {
-            // As in MSWordField, the result is 0 or -1 and never 1: 0 only for the same type with
-            // TemplateId, MSWordFieldName and FieldId all equal.
-            if (obj.GetType() != typeof(MSWordMapping))
+            // As in MSWordField: 0 only for the same runtime type with TemplateId, MSWordFieldName
+            // and FieldId all equal; null comes first, another runtime type is ordered by its name.
+            if (obj == null)
+            {
+                return 1;
+            }
+            if (obj.GetType() != GetType())
             {   //wrong type so not the same
-                return -1;
+                return string.CompareOrdinal(GetType().AssemblyQualifiedName, obj.GetType().AssemblyQualifiedName);
             }
             MSWordMapping tempObj = (MSWordMapping)obj;
-            if ((TemplateId != tempObj.TemplateId)
-                || (MSWordFieldName != tempObj.MSWordFieldName)
-                || (FieldId != tempObj.FieldId))
-            {   //not the same
-                return -1;
-            }
+            int result = TemplateId.CompareTo(tempObj.TemplateId);
+            if (result == 0)
+                result = string.CompareOrdinal(MSWordFieldName, tempObj.MSWordFieldName);
+            if (result == 0)
+                result = FieldId.CompareTo(tempObj.FieldId);
 
-            //they are the same
-            return 0;
+            //0 when they are the same
+            return result;
         }//end CompareTo
 
         #endregion

@@ -37,7 +37,8 @@ namespace PELDEBEX.ServerCluster.Common.Tests
             // Equals(object) checks the runtime type; the typed Equals and == compare members only.
             Assert.False(entity.Equals((object)new DerivedEntity(EntityType.User, id)));
             Assert.False(entity == (object)new DerivedEntity(EntityType.User, id));
-            Assert.Equal(-1, entity.CompareTo(new DerivedEntity(EntityType.User, id)));
+            AssertOrdered(entity, new DerivedEntity(EntityType.User, id));
+            Assert.Equal(0, new DerivedEntity(EntityType.User, id).CompareTo(new DerivedEntity(EntityType.User, id)));
             Assert.False(new KeyValueIdPair { KeyId = id }.Equals((object)new DerivedPair { KeyId = id }));
             Assert.False(new MSWordField(id, "F").Equals((object)new DerivedField { Id = id, FieldName = "F" }));
         }
@@ -87,21 +88,31 @@ namespace PELDEBEX.ServerCluster.Common.Tests
         }
 
         [Fact]
-        public void CompareToGivesZeroOnlyForTheSameKey()
+        public void CompareToOrdersByTheKey()
         {
-            Guid a = Guid.NewGuid(), b = Guid.NewGuid();
-            Assert.Equal(-1, new EntityBase(EntityType.User, a).CompareTo(new EntityBase(EntityType.Group, a)));
-            Assert.Equal(-1, new EntityBase(EntityType.User, a).CompareTo(new EntityBase(EntityType.User, b)));
+            Guid a = new Guid("00000000-0000-0000-0000-000000000001"), b = new Guid("00000000-0000-0000-0000-000000000002");
+            AssertOrdered(new EntityBase(EntityType.Group, a), new EntityBase(EntityType.User, a));
+            AssertOrdered(new EntityBase(EntityType.User, a), new EntityBase(EntityType.Group, b));
 
-            Assert.Equal(-1, new MSWordField(a, "F").CompareTo(new MSWordField(a, "f")));
-            Assert.Equal(-1, new MSWordField(a, "F").CompareTo(new MSWordField(b, "F")));
-            Assert.Equal(-1, new MSWordField(a, "F").CompareTo("F"));
+            AssertOrdered(new MSWordField(a, "F"), new MSWordField(a, "f"));
+            AssertOrdered(new MSWordField(a, "f"), new MSWordField(b, "F"));
+            Assert.NotEqual(0, new MSWordField(a, "F").CompareTo("F"));
 
             var mapping = new MSWordMapping { TemplateId = a, FieldId = b, MSWordFieldName = "F" };
             Assert.Equal(0, mapping.CompareTo(new MSWordMapping { TemplateId = a, FieldId = b, MSWordFieldName = "F" }));
-            Assert.Equal(-1, mapping.CompareTo(new MSWordMapping { TemplateId = a, FieldId = a, MSWordFieldName = "F" }));
-            Assert.Equal(-1, mapping.CompareTo(new MSWordMapping { TemplateId = b, FieldId = b, MSWordFieldName = "F" }));
-            Assert.Equal(-1, mapping.CompareTo(new MSWordMapping { TemplateId = a, FieldId = b, MSWordFieldName = "G" }));
+            AssertOrdered(new MSWordMapping { TemplateId = a, FieldId = a, MSWordFieldName = "F" }, mapping);
+            AssertOrdered(mapping, new MSWordMapping { TemplateId = b, FieldId = a, MSWordFieldName = "F" });
+            AssertOrdered(mapping, new MSWordMapping { TemplateId = a, FieldId = a, MSWordFieldName = "G" });
+        }
+
+        /// <summary>
+        /// Checks both directions and null, as a sort needs them.
+        /// </summary>
+        private static void AssertOrdered(IComparable lower, IComparable higher)
+        {
+            Assert.True(lower.CompareTo(higher) < 0);
+            Assert.True(higher.CompareTo(lower) > 0);
+            Assert.True(lower.CompareTo(null) > 0);
         }
 
         [Fact]
