@@ -92,8 +92,9 @@ namespace PELDEBEX.ServerCluster.Common
             if (other == (EntityBase) null)
                 return false;
 
-            // Equality uses only Id and EntityType. It must stay in step with GetHashCode.
-            return (Id == other.Id && EntityType == other.EntityType);
+            // Equality uses only Id and the stored type name, so an entity with no type set yet
+            // compares without parsing. It must stay in step with GetHashCode.
+            return (Id == other.Id && m_entityType == other.m_entityType);
         }
 
         /// <summary>
@@ -125,7 +126,7 @@ namespace PELDEBEX.ServerCluster.Common
         {
             // Hashes the same two values Equals compares, joined as text, for example
             // "Contact|<guid>". Equal objects therefore get equal hashes.
-            return $"{EntityType}|{Id}".GetHashCode();
+            return $"{m_entityType}|{Id}".GetHashCode();
         }
 
         /// <summary>
