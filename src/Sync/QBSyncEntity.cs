@@ -5,8 +5,8 @@ using System.Diagnostics;
 namespace PELDEBEX.ServerCluster.Common.Sync
 {
     /// <summary>
-    /// Serializable so instances can be copied across process boundaries; every field type,
-    /// including the DataRow, must then serialize too.
+    /// Serializable so instances can be copied across process boundaries; the DataRow does not
+    /// serialize, so it is left out of the copy.
     /// </summary>
     [Serializable]
     public class QBSyncEntity
@@ -34,6 +34,7 @@ namespace PELDEBEX.ServerCluster.Common.Sync
         private DateTime _modifiedOn;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        [NonSerialized]
         private DataRow _data;
 
         public string Id { get => _id; set => _id = value; }
@@ -48,7 +49,7 @@ namespace PELDEBEX.ServerCluster.Common.Sync
         public DateTime ModifiedOn { get => _modifiedOn; set => _modifiedOn = value; }
         /// <summary>
         /// Holds the full source row alongside the extracted fields; it may be null when no row was
-        /// attached.
+        /// attached, and it is always null in a serialized copy.
         /// </summary>
         public DataRow Data { get => _data; set => _data = value; }
     }

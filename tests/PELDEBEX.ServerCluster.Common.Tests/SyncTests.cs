@@ -1,4 +1,7 @@
 using System;
+using System.Data;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using PELDEBEX.ServerCluster.Common.Sync;
 using Xunit;
 
@@ -181,6 +184,22 @@ namespace PELDEBEX.ServerCluster.Common.Tests
             Assert.Equal(expected, new QBHeader { LastModified = value }.LastModified);
             DateTime stored = new InfoFloHeader { LastSyncExternal = value }.LastSyncExternal;
             Assert.Equal((expected, DateTimeKind.Utc), (stored, stored.Kind));
+        }
+
+        [Fact]
+        public void QBEntitySerializesWithoutItsRow()
+        {
+            var table = new DataTable();
+            table.Columns.Add("Name");
+            var entity = new QBSyncEntity { Id = "Q1", CustomerName = "Acme", Data = table.Rows.Add("Acme") };
+            var stream = new MemoryStream();
+#pragma warning disable SYSLIB0011
+            var formatter = new BinaryFormatter();
+            formatter.Serialize(stream, entity);
+            stream.Position = 0;
+            var copy = (QBSyncEntity)formatter.Deserialize(stream);
+#pragma warning restore SYSLIB0011
+            Assert.Equal(("Q1", "Acme", null), (copy.Id, copy.CustomerName, copy.Data));
         }
 
         [Fact]
