@@ -99,8 +99,8 @@ namespace PELDEBEX.ServerCluster.Common
             if (obj.GetType() != GetType())
                 return false;
 
-            FileUploadArgs info = (FileUploadArgs) obj;
-            return Equals(info);
+            FileUploadArgs args = (FileUploadArgs) obj;
+            return Equals(args);
         }
         /// <summary>
         /// Returns the HashCode based on the serializable members

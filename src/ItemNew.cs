@@ -142,8 +142,8 @@ namespace PELDEBEX.ServerCluster.Common
       if (obj.GetType() != GetType())
         return false;
 
-      ItemNew link = (ItemNew)obj;
-      return Equals(link);
+      ItemNew item = (ItemNew)obj;
+      return Equals(item);
     }
     /// <summary>
     /// Returns the HashCode based on the serializable members

@@ -45,25 +45,25 @@ namespace PELDEBEX.ServerCluster.Common
         /// <summary>
         /// Converting Constructor.
         /// </summary>
-        public ItemRelation(EntityType type1, Guid id1, ItemType type2, Guid id2)
+        public ItemRelation(EntityType leftType, Guid leftId, ItemType rightType, Guid rightId)
         {
             // This constructor leaves Direction at its Incoming default.
-            m_leftType = type1.ToString();
-            m_leftId = id1;
-            m_rightType = type2.ToString();
-            m_rightId = id2;
+            m_leftType = leftType.ToString();
+            m_leftId = leftId;
+            m_rightType = rightType.ToString();
+            m_rightId = rightId;
         }
 
         /// <summary>
         /// Converting Constructor.
         /// </summary>
-        public ItemRelation(EntityType type1, Guid id1, ItemType type2, Guid id2, ItemDirection direction)
+        public ItemRelation(EntityType leftType, Guid leftId, ItemType rightType, Guid rightId, ItemDirection direction)
         {
             // Same as the four-argument form, but the direction is set explicitly.
-            m_leftType = type1.ToString();
-            m_leftId = id1;
-            m_rightType = type2.ToString();
-            m_rightId = id2;
+            m_leftType = leftType.ToString();
+            m_leftId = leftId;
+            m_rightType = rightType.ToString();
+            m_rightId = rightId;
             m_direction = direction.ToString();
         }
 
@@ -159,8 +159,8 @@ namespace PELDEBEX.ServerCluster.Common
             if (obj.GetType() != GetType())
                 return false;
 
-            ItemRelation link = (ItemRelation) obj;
-            return Equals(link);
+            ItemRelation relation = (ItemRelation) obj;
+            return Equals(relation);
         }
         /// <summary>
         /// Returns the HashCode based on the serializable members

@@ -111,8 +111,8 @@ namespace PELDEBEX.ServerCluster.Common
             if (obj.GetType() != this.GetType())
                 return false;
 
-            MSWordField tp = (MSWordField)obj;
-            return this.Equals(tp);
+            MSWordField field = (MSWordField)obj;
+            return this.Equals(field);
         }
 
         public override int GetHashCode()

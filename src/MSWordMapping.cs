@@ -115,8 +115,8 @@ namespace PELDEBEX.ServerCluster.Common
             if (obj.GetType() != this.GetType())
                 return false;
 
-            MSWordMapping tp = (MSWordMapping)obj;
-            return this.Equals(tp);
+            MSWordMapping mapping = (MSWordMapping)obj;
+            return this.Equals(mapping);
         }
 
         /// <summary>

@@ -132,8 +132,8 @@ namespace PELDEBEX.ServerCluster.Common
             if (obj.GetType() != this.GetType())
                 return false;
 
-            MSWordTemplate tp = (MSWordTemplate)obj;
-            return this.Equals(tp);
+            MSWordTemplate template = (MSWordTemplate)obj;
+            return this.Equals(template);
         }
 
         public static bool operator ==(MSWordTemplate obj1, MSWordTemplate obj2)

@@ -111,14 +111,14 @@ namespace PELDEBEX.ServerCluster.Common
 			using (MemoryStream output = new MemoryStream())
 			{
 				// Serialized the list to the stream.
-				BinaryFormatter binHelper = new BinaryFormatter();
-				binHelper.Serialize(output, this);
+				BinaryFormatter formatter = new BinaryFormatter();
+				formatter.Serialize(output, this);
 
 				// Rewind
 				output.Position = 0;
 
 				// Deserialize the list from the stream.
-				TUpdateBag newbag = binHelper.Deserialize(output) as TUpdateBag;
+				TUpdateBag newbag = formatter.Deserialize(output) as TUpdateBag;
 				return newbag;
 			}
 		}

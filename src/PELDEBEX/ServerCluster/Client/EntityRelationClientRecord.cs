@@ -11,12 +11,12 @@ namespace PELDEBEX.ServerCluster.Client
 		public PELDEBEX.ServerCluster.Common.EntityRelation Relation;
 		public PELDEBEX.ServerCluster.Common.EntityRelationMessageType MessageType;
 
-		public EntityRelationClientRecord(PELDEBEX.ServerCluster.Common.EntityRelationMessageType messageType, PELDEBEX.ServerCluster.Common.EntityRelation er)
+		public EntityRelationClientRecord(PELDEBEX.ServerCluster.Common.EntityRelationMessageType messageType, PELDEBEX.ServerCluster.Common.EntityRelation relation)
 		{
 			MessageType = messageType;
 			// The record keeps the reference it is given, so later changes to that relation show
 			// through this record.
-			Relation = er;
+			Relation = relation;
 		}
 	}
 }
