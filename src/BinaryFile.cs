@@ -114,7 +114,7 @@ namespace PELDEBEX.ServerCluster.Common
             {
                 // A zero total gives 0 rather than a division by zero. Multiplying by 100d first
                 // keeps it in double, so 512 of 2048 bytes gives 25.
-                return m_bytesTotal == 0 ? 0 : (double)(m_bytesTransferred * 100d) / m_bytesTotal;
+                return m_bytesTotal == 0 ? 0 : m_bytesTransferred * 100d / m_bytesTotal;
             }
         }
         public string Message

@@ -46,8 +46,7 @@ namespace PELDEBEX.ServerCluster.Common
 
                 // The cast holds only when the derived class passes itself as T, for example class
                 // Foo : CloneableItem<Foo>.
-                T obj = (T)formatter.Deserialize(ms);
-                return obj;
+                return (T)formatter.Deserialize(ms);
             }
         }
         #endregion

@@ -85,8 +85,7 @@ namespace PELDEBEX.ServerCluster.Common
                 ms.Position = 0; // Reset position to the beginning.
 
                 // Uses 'as', so a result of any other type gives null instead of throwing.
-                Item obj = formatter.Deserialize(ms) as Item;
-                return obj;
+                return formatter.Deserialize(ms) as Item;
             }
         }
     }

@@ -135,7 +135,7 @@ namespace PELDEBEX.ServerCluster.Common
 		public override bool Equals(object obj)
 		{
 			if (obj == null) return false;
-			if (obj == (object)this) return true;
+			if (obj == this) return true;
 			// Requires the exact closed type, so instances of derived pair classes never compare
 			// equal.
 			if (obj.GetType() != typeof(OutlookSyncHeaderPair<THeaderSrc, THeaderDest>))

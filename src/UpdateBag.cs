@@ -118,8 +118,7 @@ namespace PELDEBEX.ServerCluster.Common
 				output.Position = 0;
 
 				// Deserialize the list from the stream.
-				TUpdateBag newbag = formatter.Deserialize(output) as TUpdateBag;
-				return newbag;
+				return formatter.Deserialize(output) as TUpdateBag;
 			}
 		}
 
