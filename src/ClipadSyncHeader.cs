@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlTypes;
 
 namespace PELDEBEX.ServerCluster.Common
 {
@@ -15,8 +14,7 @@ namespace PELDEBEX.ServerCluster.Common
         {
             // Starts LastSync at the smallest date SQL Server accepts, so it can be stored and any
             // real modification time is later.
-            var defValue = SqlDateTime.MinValue;
-            LastSync = defValue.Value;
+            LastSync = Constants.SqlMinimumDateTime;
         }
 
         #endregion
@@ -240,9 +238,8 @@ namespace PELDEBEX.ServerCluster.Common
         {
             // Both sync times start at the SQL Server minimum date so a fresh header can be saved
             // and compares older than any real change.
-            var defValue = SqlDateTime.MinValue;
-            LastSync = defValue.Value;
-            LastSyncExternal = defValue.Value;
+            LastSync = Constants.SqlMinimumDateTime;
+            LastSyncExternal = Constants.SqlMinimumDateTime;
         }
 
         #endregion

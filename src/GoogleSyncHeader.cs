@@ -20,7 +20,7 @@ namespace PELDEBEX.ServerCluster.Common
         {
             // Starts LastSync at the SQL minimum so it can be stored in a SQL datetime column and
             // any real modification time is later than it.
-            this.LastSync = System.Data.SqlTypes.SqlDateTime.MinValue.Value;
+            this.LastSync = Constants.SqlMinimumDateTime;
         }
 
         public string Id

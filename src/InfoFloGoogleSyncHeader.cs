@@ -24,10 +24,10 @@ namespace PELDEBEX.ServerCluster.Common
 
         public InfoFloGoogleSyncHeader()
         {
-            this.LastSync = System.Data.SqlTypes.SqlDateTime.MinValue.Value;
+            this.LastSync = Constants.SqlMinimumDateTime;
             // SQL minimum instead of DateTime.MinValue keeps both defaults storable in a SQL
             // datetime column.
-            this.LastSyncExternal = System.Data.SqlTypes.SqlDateTime.MinValue.Value;
+            this.LastSyncExternal = Constants.SqlMinimumDateTime;
         }
 
         public DateTime LastSyncExternal {
