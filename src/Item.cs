@@ -13,10 +13,10 @@ namespace PELDEBEX.ServerCluster.Common
     {
         #region Members
 
+        private Guid m_itemId;
         /// <summary>
         /// The type is plain text here and is not checked against any enum.
         /// </summary>
-        private Guid m_itemId;
         private string m_itemType;
 
         #endregion
