@@ -1,11 +1,11 @@
 namespace PELDEBEX.ServerCluster.Common
 {
+    /// <summary>
+    /// Values are explicit so stored or serialized numbers keep their meaning.
+    /// </summary>
     public enum EntityLevel
     {
         Local = 0,
-        /// <summary>
-        /// Values are explicit so stored or serialized numbers keep their meaning.
-        /// </summary>
         Deep = 1
     }
 }

@@ -5,12 +5,12 @@ namespace PELDEBEX.ServerCluster.Common
 	/// </summary>
 	public enum DBIndexUpdateMethod
 	{
-		/// <summary>
-		/// Ready probably means there is no change left to write.
-		/// </summary>
 		Add,
 		Delete,
 		Update,
+		/// <summary>
+		/// Ready probably means there is no change left to write.
+		/// </summary>
 		Ready,
 	}
 
